@@ -98,6 +98,9 @@ public class TryAgain : MonoBehaviour
 		FindObjectOfType<SmoothFollow>().reset=true;
 		UserPrefs.isTutorialBlast=false;
 		UserPrefs.isRespawn=false;
+		setVehicleWheels();
+		setVehicleColor();
+		RefillNitro();
 
 
 	}

@@ -1,0 +1,9 @@
+using UnityEngine;
+public class CarRespawn : MonoBehaviour
+{
+	public GameObject msg;
+	public void ReSpawnMsg()
+	{
+		msg.SetActive(true);
+	}
+}

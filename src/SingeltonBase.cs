@@ -1,0 +1,5 @@
+using UnityEngine;
+public class SingeltonBase<T> : MonoBehaviour where T : Component, new()
+{
+	public static T Instance => FindObjectOfType<T>() ?? new GameObject(typeof(T).Name).AddComponent<T>();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+public class WheelControllerGeneric : MonoBehaviour
+{
+	public Transform respawnPoint;
+	public GameObject CarAudio;
+}
