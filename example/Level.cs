@@ -34,7 +34,7 @@ public class Level
 		Make("SoundManager").AddComponent<SoundManager>().gameObject.AddComponent<AudioSource>();
 		GameObject prompt = Make("TryAgainPanel");
 		prompt.SetActive(false);
-		Make("GameManager").AddComponent<CarRespawn>().msg = prompt;
+		Make("CarRespawn").AddComponent<CarRespawn>().msg = prompt;
 		Make("btnTryAgain", prompt).AddComponent<TryAgain>().msg = prompt;
 		GameObject counter = Make("Counter", prompt);
 		counter.AddComponent<Animation>();
@@ -89,7 +89,9 @@ public class Level
 	}
 	public static void Touch(string trigger)
 	{
-		GameObject.Find(trigger).SendMessage("OnTriggerEnter", GameObject.Find("Truck Body").collider);
+		GameObject target = GameObject.Find(trigger);
+		if (target.collider.enabled)
+			target.SendMessage("OnTriggerEnter", GameObject.Find("Truck Body").collider);
 	}
 	public static void Play(float seconds)
 	{

@@ -53,6 +53,7 @@ public class LevelTests
 		VehicleManager manager = GameObject.FindObjectOfType<VehicleManager>();
 		GameObject nitro = Find("btnNitro");
 		Equal("QuadBike03", SmoothFollow.target.root.name);
+		Equal("EmptyBody", SmoothFollow.target.name);
 		Equal(new Vector3(5, 1, 5), SmoothFollow.target.position);
 		Same(manager.Wheels[1], Find("Wheel").renderer.material.mainTexture);
 		Equal(manager.ColorsArr[1], Find("Truck Body").renderer.materials[1].color);
