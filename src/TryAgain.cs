@@ -40,7 +40,7 @@ public class TryAgain : MonoBehaviour
 	{
 		
 	
-		for (int i = 0; i < parts.Length-1; i++)
+		for (int i = 0; i < parts.Length; i++)
 		{
 			Destroy(parts[i]);
 		}

@@ -31,7 +31,7 @@ public class WaterEff : MonoBehaviour {
 			
 			// The splash uses the vehicle's x and z with the water's y plus 1, so it sits on the
 			// surface.
-			Instantiate (splash,new Vector3(col.transform.position.x,transform.position.y+1,col.transform.position.z), new Quaternion(0,0,0,0));
+			Instantiate (splash,new Vector3(col.transform.position.x,transform.position.y+1,col.transform.position.z), Quaternion.identity);
 			if(UserPrefs.isSound)
 			{
 				SingeltonBase<SoundManager>.Instance.audio.PlayOneShot(sound);

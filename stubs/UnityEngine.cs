@@ -187,7 +187,10 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
 	}
-	public record struct Quaternion(float x, float y, float z, float w);
+	public record struct Quaternion(float x, float y, float z, float w)
+	{
+		public static Quaternion identity => new(0, 0, 0, 1);
+	}
 	public record struct Color(float r, float g, float b);
 	public static class Time
 	{
