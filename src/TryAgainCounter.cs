@@ -30,7 +30,7 @@ public class TryAgainCounter : MonoBehaviour
 		// Counts in whole seconds. Enabled at 10.7 s, start is 10 and end is 14, so the label
 		// shows 4 down to 0.
 		startTime= Mathf.FloorToInt(Time.time);
-		endTime=(int)startTime+count;
+		endTime=startTime+count;
 	}
 	
 	void OnDisable()
