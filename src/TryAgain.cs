@@ -106,9 +106,9 @@ public class TryAgain : MonoBehaviour
 	}
 	void RefillNitro()
 	{
-		GameObject emptyBody=GameObject.Find("btnNitro");
-		emptyBody.gameObject.collider.enabled=true;
-		emptyBody.GetComponent<SteerNew>().boostSprite.transform.localScale=new Vector3(33f,82f,1);
+		GameObject btnNitro=GameObject.Find("btnNitro");
+		btnNitro.gameObject.collider.enabled=true;
+		btnNitro.GetComponent<SteerNew>().boostSprite.transform.localScale=new Vector3(33f,82f,1);
 
 
 		
@@ -130,27 +130,27 @@ public class TryAgain : MonoBehaviour
 	void setVehicleColor()
 	{
 		int currentColor = VehicleManager.vehicleArray[UserPrefs.currentVehicle - 1].currentColor;
-		GameObject emptyBody=GameObject.Find("Truck Body");
+		GameObject truckBody=GameObject.Find("Truck Body");
 		switch (UserPrefs.currentVehicle)
 		{
 		case 1:
-			emptyBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
+			truckBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
 			break;
 		case 2:
-			emptyBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
+			truckBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
 			break;
 		case 3:
 			// Vehicle 3 takes its body colour on material slot 1; every other vehicle uses slot 0.
-			emptyBody.renderer.materials[1].color = vehicleManager.ColorsArr[currentColor-1];
+			truckBody.renderer.materials[1].color = vehicleManager.ColorsArr[currentColor-1];
 			break;
 		case 4:
-			emptyBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
+			truckBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
 			break;
 		case 5:
-			emptyBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
+			truckBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
 			break;
 		case 6:
-			emptyBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
+			truckBody.renderer.materials[0].color = vehicleManager.ColorsArr[currentColor-1];
 			break;
 		default:
 			break;
